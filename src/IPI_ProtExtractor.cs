@@ -80,7 +80,7 @@ namespace PeptideManager_v2
                             m_line = m_line.TrimStart(Space_TAB);
                             ProtTemp.Name += m_line;
                         }
-                        ProtTemp.Name = m_line.Substring(0, m_line.IndexOf('.'));
+                        ProtTemp.Name = ProtTemp.Name.Substring(0, ProtTemp.Name.IndexOf('.'));
                         break;
                     case "OX":
                         m_line = m_line.Remove(0, 2);
@@ -761,7 +761,7 @@ namespace PeptideManager_v2
         /// <param name="db_Info">Currently used database</param>
         /// <param name="list_Prot">list of proteins</param>
         /// <param name="digest">initial digest</param>
-        private static void Calcul_Hits_per_Group(ref DB_information db_Info, ref List<Protein> list_Prot, ref Digest_Seq digest)
+        internal static void Calcul_Hits_per_Group(ref DB_information db_Info, ref List<Protein> list_Prot, ref Digest_Seq digest)
         {
             // Hits are computed in length bands of 2-5, 6-10, 11-20, 21-30, and so on up to 81-90,
             // then 91 and longer. Each band reloads the digest with only that band's peptides from
@@ -942,8 +942,9 @@ namespace PeptideManager_v2
             GC.Collect();
             digest = new Digest_Seq();
             low = 91;
-            // The last band is open-ended, so its filter checks only the lower bound.
-            high = int.MaxValue;
+            // The last band is open-ended, so its filter checks only the lower bound; every length
+            // above 100 is in Digest_101E.dbd, which index 101 loads.
+            high = 101;
 
             digest.Populate_from_DBD_low_high(db_Info.OutputFolder, low, high);
             foreach (Protein prot_temp in list_Prot)
@@ -966,7 +967,7 @@ namespace PeptideManager_v2
         /// </summary>
         /// <param name="db_Info">Database in use</param>
         /// <param name="list_Prot">List of proteins</param>
-        private static void Insert_PepList_in_DB(ref DB_information db_Info, ref string txt_Evo, ref List<Protein> list_Prot)
+        internal static void Insert_PepList_in_DB(ref DB_information db_Info, ref string txt_Evo, ref List<Protein> list_Prot)
         {
             // Each call opens its own connection and wraps all peptides of the batch in one
             // transaction, committed once at the end.

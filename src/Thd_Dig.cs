@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using LORVELIA_IO;
-using Common_Functions;
-using Thread_Functions;
 
 namespace PeptideManager_v2
 {
