@@ -260,9 +260,9 @@ namespace PeptideManager_v2
 					cmd.Dispose();
 					sqlite_conn.Close();
 				
-					// Keeps the folder part, including the trailing backslash. For example,
+					// Keeps the folder part, including the trailing backslash or slash. For example,
 					// "C:\dbs\Old_IPI_3_Trypsin_2MissC_30AA.dbp" keeps "C:\dbs\".
-					String new_pathdb = pathdb.Substring(0,pathdb.LastIndexOf("\\")+1);
+					String new_pathdb = pathdb.Substring(0,pathdb.LastIndexOfAny(new char[] { '\\', '/' })+1);
 					taxo = newTaxo;
 					typeDB = dataGrid.Rows[i].Cells[1].Value.ToString();
 					enzyme = dataGrid.Rows[i].Cells[2].Value.ToString();
@@ -326,8 +326,8 @@ namespace PeptideManager_v2
 
 			Version = dataSet.Tables["DB_Information"].Rows[0].ItemArray[7].ToString();
 
-			// The type flags are only ever set to true here. They are never cleared, so flags
-			// already set on this instance stay set.
+			// The flags of a DB looked at before are cleared, so only this file's type is set.
+			IsIPI = IsRefSeq = IsSwissProt = IsTREMBL = false;
 			if(dataSet.Tables["DB_Information"].Rows[0].ItemArray[1].ToString() =="IPI")
 			{
 				IsIPI = true;

@@ -422,15 +422,14 @@ namespace PeptideManager_v2
             if (this.combo_Xeno_BkgrdProteome.SelectedIndex != -1)
             {
                 db_Infos.xeno_background_Proteome_path = list_DBs_path[this.combo_Xeno_BkgrdProteome.SelectedIndex].ToString();
-                // Keeps everything up to and including the last backslash, so the folder ends with
-                // "\\" and file names can be appended directly. If no backslash is present,
-                // LastIndexOf returns -1 and the result is empty.
-                db_Infos.xeno_background_Proteome_folder = db_Infos.xeno_background_Proteome_path.Substring(0, db_Infos.xeno_background_Proteome_path.LastIndexOf("\\") + 1);
+                // Keeps everything up to and including the last backslash or slash, so file names
+                // can be appended directly. If neither is present, the result is empty.
+                db_Infos.xeno_background_Proteome_folder = db_Infos.xeno_background_Proteome_path.Substring(0, db_Infos.xeno_background_Proteome_path.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 
                 db_Infos.DB_filePath = list_DBs_path[this.combo_Xeno_BkgrdProteome.SelectedIndex].ToString();
 
                 db_Infos.OutputFolder = list_DBs_path[this.combo_Xeno_BkgrdProteome.SelectedIndex].ToString();
-                db_Infos.OutputFolder = db_Infos.OutputFolder.Substring(0, db_Infos.OutputFolder.LastIndexOf("\\") + 1);
+                db_Infos.OutputFolder = db_Infos.OutputFolder.Substring(0, db_Infos.OutputFolder.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             }
         }
 
@@ -539,6 +538,9 @@ namespace PeptideManager_v2
             if ((combo_Xeno_BkgrdProteome.SelectedIndex != -1) && (combo_Xeno_InterestProteome.SelectedIndex != -1))
             {
                 string protId = this.txt_Xeno_ProteinID.Text.ToString().ToUpper();
+                // The Pep_Len. column flags lengths inside this peptide size window.
+                db_Infos.xeno_batch_low_Limit = int.Parse(this.combo_Xeno_PepSize_Low.SelectedItem.ToString());
+                db_Infos.xeno_batch_high_Limit = int.Parse(this.combo_Xeno_PepSize_High.SelectedItem.ToString());
 
                 this.grpBox_Xeno_Filters.Enabled = true;
                 this.btn_Xeno_Export_csv.Enabled = true;
@@ -1068,18 +1070,13 @@ namespace PeptideManager_v2
         }
 
          /// <summary>
-         /// DataGridViewRow.ToString gives text of the form "DataGridViewRow { Index=N }". The text
-         /// between '=' and the next space is parsed as the row index. This requires a selected
-         /// row, or dgr_row[0] throws.
+         /// This requires a selected row, or dgr_row[0] throws.
          /// </summary>
          private void btn_Manag_Update_DB_Click(object sender, EventArgs e)
          {
              // recup infos depuis datagrid
              DataGridViewSelectedRowCollection dgr_row = dataGrid_DB_Management.SelectedRows;
-             string txt_row = dgr_row[0].ToString();
-             txt_row = txt_row.Remove(0, txt_row.IndexOf ("=")+1);
-             txt_row = txt_row.Substring (0, txt_row.IndexOf (" "));
-             int index_DB = int.Parse (txt_row.ToString());
+             int index_DB = dgr_row[0].Index;
              // etat grp
              this.grp_Manage_Modify_Add.Enabled = false;
              // on sauvegarde les modif

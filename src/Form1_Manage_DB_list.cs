@@ -37,13 +37,7 @@ namespace PeptideManager_v2
         private void btn_Manag_Delete_Click(object sender, EventArgs e)
         {
             DataGridViewSelectedRowCollection selection = dataGrid_DB_Management.SelectedRows;
-            // The row index is parsed from the row's ToString text, taking the part after "=" up
-            // to the next space; this depends on the exact DataGridViewRow.ToString format and
-            // int.Parse throws if the format differs.
-            string row = selection[0].ToString();
-            row = row.Remove(0,row.IndexOf("=")+1);
-            row = row.Substring(0,row.IndexOf(" "));
-            int rowNumber =int.Parse(row.ToString());
+            int rowNumber = selection[0].Index;
 
             btn_Manag_Delete.Visible = false;
             btn_Manag_Modify.Visible = false;
@@ -58,16 +52,13 @@ namespace PeptideManager_v2
         }
                
         /// <summary>
-        /// Uses the same row index parsing and selected-row requirement as the delete handler.
+        /// Uses the same selected-row requirement as the delete handler.
         /// </summary>
         private void btn_Manag_Modify_Click(object sender, EventArgs e)
         {
             //retrieve informations from the DB list of the app
             DataGridViewSelectedRowCollection selection = dataGrid_DB_Management.SelectedRows; //This is the row number of the PepManager DB
-            string row = selection[0].ToString();
-            row = row.Remove(0, row.IndexOf("=") + 1);
-            row = row.Substring(0, row.IndexOf(" "));
-            int rowNumber = int.Parse(row.ToString());
+            int rowNumber = selection[0].Index;
 
             // Column index 7 of the grid holds the DB file path.
             db_Infos.DB_filePath = dataGrid_DB_Management.Rows[rowNumber].Cells[7].Value.ToString();//8=DB path

@@ -18,9 +18,9 @@ namespace PeptideManager_v2
                 // Relies on list_DBs_path being in the same order as the combo items.
                 db_Infos.path_Search = list_DBs_path[combo_Search_SelectDB.SelectedIndex].ToString();
                 db_Infos.name_Search = combo_Search_SelectDB.SelectedItem.ToString();
-                // Takes the folder part of the DB path, e.g. C:\data\x.dbp gives C:\data; if the
-                // path has no backslash, LastIndexOf returns -1 and Substring throws.
-                db_Infos.OutputFolder = db_Infos.path_Search.Substring(0, db_Infos.path_Search.LastIndexOf("\\"));
+                // Takes the folder part of the DB path, e.g. C:\data\x.dbp gives C:\data and
+                // /data/x.dbp gives /data; if the path has neither separator, Substring throws.
+                db_Infos.OutputFolder = db_Infos.path_Search.Substring(0, db_Infos.path_Search.LastIndexOfAny(new char[] { '\\', '/' }));
                 
                 
             }
@@ -48,9 +48,10 @@ namespace PeptideManager_v2
                 DialogResult dialogResult = MessageBox.Show("Use defaults filters ?", "Warning", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    // Filling the combos fires their SelectedIndexChanged handlers, which update
-                    // searchFilters from the stored default indices before the results are
-                    // displayed.
+                    // The defaults are read again from DefaultParam.txt; filling the combos fires
+                    // their SelectedIndexChanged handlers, which update searchFilters from them
+                    // before the results are displayed.
+                    searchFilters.Get_Default_Parameters();
                     Fill_combo_Filters_Search(ref searchFilters);
                     btn_Search_Filter_UseDefault.Enabled = false;
                     btn_Search_Filter_SaveDefault.Enabled = false;

@@ -3875,15 +3875,15 @@ namespace PeptideManager_v2
             GC.Collect();
 
             int_low = 91;
-            int_high = int.MaxValue;
+            int_high = 101;
             digest = new Digest_Seq();
             digest.Populate_from_DBD_low_high(db_Info.OutputFolder, int_low, int_high);
             foreach (Protein prot_dig in list_Prot)
             {
                 foreach (Peptide Pept in prot_dig.listPeptide_Digest)
                 {
-                    // The last band has no upper limit in the filter; int.MaxValue only bounds the
-                    // load.
+                    // The last band has no upper limit in the filter; every length above 100 is
+                    // in Digest_101E.dbd, which index 101 loads.
                     if (Pept.Length >= int_low)
                     {
                         Pept.Hits = digest.GetHits(Pept.Sequence);
