@@ -553,6 +553,9 @@ namespace PeptideManager_v2
             // dataGrid_Search
             // 
             this.dataGrid_Search.AllowUserToAddRows = false;
+            // Result grids: columns fill the width, since under Mono a grid scrolled sideways fails to
+            // repaint once its DataSource is cleared.
+            this.dataGrid_Search.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGrid_Search.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGrid_Search.Location = new System.Drawing.Point(450, 48);
             this.dataGrid_Search.Name = "dataGrid_Search";
@@ -963,13 +966,17 @@ namespace PeptideManager_v2
             // dataGrid_DB_Management
             // 
             this.dataGrid_DB_Management.AllowUserToAddRows = false;
+            this.dataGrid_DB_Management.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGrid_DB_Management.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGrid_DB_Management.Location = new System.Drawing.Point(10, 45);
             this.dataGrid_DB_Management.Name = "dataGrid_DB_Management";
             this.dataGrid_DB_Management.Size = new System.Drawing.Size(1155, 330);
             this.dataGrid_DB_Management.TabIndex = 1;
+            this.dataGrid_DB_Management.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGrid_DB_Management.Visible = false;
             this.dataGrid_DB_Management.RowHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGrid_DB_Management_RowHeaderMouseClick);
+            // Mono raises no RowHeaderMouseClick: a click on a cell of the row does the same.
+            this.dataGrid_DB_Management.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGrid_DB_Management_RowHeaderMouseClick);
             // 
             // btn_Manag_Add
             // 
@@ -1702,6 +1709,7 @@ namespace PeptideManager_v2
             // dataGrid_Xeno
             // 
             this.dataGrid_Xeno.AllowUserToAddRows = false;
+            this.dataGrid_Xeno.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGrid_Xeno.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGrid_Xeno.Location = new System.Drawing.Point(10, 290);
             this.dataGrid_Xeno.Name = "dataGrid_Xeno";
@@ -1808,6 +1816,7 @@ namespace PeptideManager_v2
             // dataGrid_Comparison
             // 
             this.dataGrid_Comparison.AllowUserToAddRows = false;
+            this.dataGrid_Comparison.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGrid_Comparison.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGrid_Comparison.Location = new System.Drawing.Point(10, 320);
             this.dataGrid_Comparison.Name = "dataGrid_Comparison";

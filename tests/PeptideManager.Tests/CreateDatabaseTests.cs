@@ -18,7 +18,7 @@ namespace PeptideManager_v2.Tests
         public void UniProt_file_gives_proteins_peptides_hits_features_and_files()
         {
             string folder = TestSupport.FreshStart();
-            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             string dbp = TestSupport.DbPath(db);
 
             DataTable proteins = TestSupport.Query(dbp, "SELECT * FROM ProteinList ORDER BY Accession");
@@ -53,17 +53,31 @@ namespace PeptideManager_v2.Tests
         public void Fast_creation_gives_the_same_hits()
         {
             string folder = TestSupport.FreshStart();
-            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), false, "Human", folder, true);
+            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder, true);
 
             Assert.Equal(2L, Peptide(TestSupport.DbPath(db), "Q22222", Long95)["Hits"]);
             Assert.Equal(2L, Peptide(TestSupport.DbPath(db), "P11111", "SAMPLEK")["Hits"]);
+        }
+
+        [Theory]
+        [InlineData("ipi_test.fasta", "IPI", "IPI00000001.1", 1L, "")]
+        [InlineData("rs_test.faa", "RefSeq", "NP_000001.1", 2L, "")]
+        [InlineData("rs_test.gpff", "RefSeq", "NP_000001.1", 1L, "[Phosphorylation] [8] - ()")]
+        public void Other_formats_give_proteins_and_peptides_with_hits(string file, string type, string accession, long hits, string features)
+        {
+            string folder = TestSupport.FreshStart();
+            string dbp = TestSupport.DbPath(TestSupport.CreateDatabase(TestSupport.Data(file), type, "Human", folder));
+
+            Assert.Equal(24L, TestSupport.Query(dbp, "SELECT Length FROM ProteinList WHERE Accession=@p0", accession).Rows[0][0]);
+            Assert.Equal(hits, Peptide(dbp, accession, "SAMPLEK")["Hits"]);
+            Assert.Equal(features, Peptide(dbp, accession, "SAMPLEK")["Features"]);
         }
 
         [Fact]
         public void IPI_file_keeps_a_name_written_on_two_DE_lines()
         {
             string folder = TestSupport.FreshStart();
-            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("ipi_test.dat"), true, "Mouse", folder);
+            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("ipi_test.dat"), "IPI", "Mouse", folder);
 
             DataRow protein = TestSupport.Query(TestSupport.DbPath(db), "SELECT * FROM ProteinList").Rows[0];
             Assert.Equal("Alpha-beta protein", protein["name"]);

@@ -34,11 +34,12 @@ namespace PeptideManager_v2.Tests
         /// The steps of Create_DB_bkgrdWker_DoWork, in its order, with the settings the Create tab
         /// gives by default (CSV checked, 0 missed cleavages, peptides of 5 or more).
         /// </summary>
-        public static DB_information CreateDatabase(string source, bool isIPI, string taxonomy, string folder, bool fast = false, bool register = true)
+        public static DB_information CreateDatabase(string source, string type, string taxonomy, string folder, bool fast = false, bool register = true)
         {
             DB_information db = new DB_information();
-            db.IsIPI = isIPI;
-            db.IsSwissProt = !isIPI;
+            db.IsSwissProt = type == "SwissProt(UniProt)";
+            db.IsIPI = type == "IPI";
+            db.IsRefSeq = type == "RefSeq";
             db.Enzyme = "Trypsin";
             db.MissCleavages_nbr = 0;
             db.PepSize_Limit = 5;
@@ -46,7 +47,7 @@ namespace PeptideManager_v2.Tests
             db.Version = "1";
             db.SourceFile_path = source;
             db.OutputFolder = folder;
-            db.Output_FileName = taxonomy + (isIPI ? "_IPI" : "_SwissProt(UniProt)") + "_1_Trypsin_0Miscl_5AA";
+            db.Output_FileName = taxonomy + "_" + type + "_1_Trypsin_0Miscl_5AA";
             db.Produce_CSV = true;
             db.Integrate_in_DBlist = register;
             db.FastCreation = fast;
@@ -58,8 +59,11 @@ namespace PeptideManager_v2.Tests
             new Digestor().Create_ProteinList(ref db);
             seq_cs = new Digest_Seq();
             if (fast) seq_cs.Populate_from_DBD(ref db);
-            if (isIPI) IPI_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
-            else SP_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
+            if (db.IsSwissProt) SP_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
+            else if (source.EndsWith(".gpff")) RS_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
+            else if (source.EndsWith(".faa")) RS_ProtExtractor.Create_PeptideList_light(ref db, ref seq_cs, ref log);
+            else if (source.EndsWith(".dat")) IPI_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
+            else IPI_ProtExtractor.Create_PeptideList_light(ref db, ref seq_cs, ref log);
             if (db.Integrate_in_DBlist) db.Insert_newEntry_DBs();
             db.Create_log_file(ref log);
             return db;

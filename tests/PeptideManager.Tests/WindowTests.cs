@@ -36,9 +36,9 @@ namespace PeptideManager_v2.Tests
         DB_information DbInfos { get { return Control<DB_information>("db_Infos"); } }
 
         /// <summary>A database made without "add to list", then added as Management -> Add does.</summary>
-        static string CreateAndAdd(string source, bool isIPI, string taxonomy, string folder)
+        static string CreateAndAdd(string source, string type, string taxonomy, string folder)
         {
-            DB_information created = TestSupport.CreateDatabase(source, isIPI, taxonomy, folder, register: false);
+            DB_information created = TestSupport.CreateDatabase(source, type, taxonomy, folder, register: false);
             DB_information db = new DB_information();
             db.DB_filePath = folder + "/" + created.Output_FileName + ".dbp";
             db.Get_DBfiles_Info();
@@ -55,7 +55,7 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Start_opens_the_six_tabs_with_the_registered_databases()
         {
-            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             form = TestSupport.OpenWindow();
 
             Assert.Equal(6, Control<TabControl>("tabControl1").TabCount);
@@ -69,11 +69,17 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Management_adds_modifies_and_deletes_entries()
         {
-            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
-            string ipi = TestSupport.CreateDatabase(TestSupport.Data("ipi_test.dat"), true, "Mouse", folder, register: false).Output_FileName;
+            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
+            string ipi = TestSupport.CreateDatabase(TestSupport.Data("ipi_test.dat"), "IPI", "Mouse", folder, register: false).Output_FileName;
             form = TestSupport.OpenWindow();
             DataGridView grid = Control<DataGridView>("dataGrid_DB_Management");
+            Control<TabControl>("tabControl1").SelectedIndex = 2;
             Handler("btn_Manag_Open_Click");
+
+            // A click on a row shows Modify and Delete (Mono raises no RowHeaderMouseClick).
+            typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)) });
+            Assert.True(Control<Button>("btn_Manag_Modify").Visible && Control<Button>("btn_Manag_Delete").Visible);
 
             // Looking at the SwissProt entry first must not make the IPI one SwissProt.
             SelectRow(grid, 0);
@@ -107,7 +113,7 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Search_pasted_peptides_gives_hits_and_accessions()
         {
-            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             form = TestSupport.OpenWindow();
             Control<ComboBox>("combo_Search_SelectDB").SelectedIndex = 0;
             Control<CheckBox>("chkBox_Search_CreateCSVfile").Checked = false;
@@ -126,7 +132,7 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Search_by_protein_ID_filters_and_exports_and_by_name()
         {
-            string dbp = CreateAndAdd(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            string dbp = CreateAndAdd(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             form = TestSupport.OpenWindow();
             Control<ComboBox>("combo_Search_SelectDB").SelectedIndex = 0;
             Assert.Equal(dbp, DbInfos.path_Search);
@@ -164,7 +170,7 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Saved_default_filters_are_read_back()
         {
-            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             form = TestSupport.OpenWindow();
             Control<ComboBox>("combo_Search_Hits").SelectedIndex = 3;
             Control<CheckBox>("chk_Search_NoW").Checked = true;
@@ -179,10 +185,10 @@ namespace PeptideManager_v2.Tests
 
         void ChooseXenoProteomes()
         {
-            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            CreateAndAdd(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             string mouse = Path.Combine(folder, "mouse");
             Directory.CreateDirectory(mouse);
-            CreateAndAdd(TestSupport.Data("ipi_test.dat"), true, "Mouse", mouse);
+            CreateAndAdd(TestSupport.Data("ipi_test.dat"), "IPI", "Mouse", mouse);
             form = TestSupport.OpenWindow();
             Control<ComboBox>("combo_Xeno_InterestProteome").SelectedIndex = 0;
             Control<ComboBox>("combo_Xeno_BkgrdProteome").SelectedIndex = 1;
@@ -238,7 +244,7 @@ namespace PeptideManager_v2.Tests
         [Fact]
         public void Compare_lists_counts_each_string_in_the_reference()
         {
-            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), false, "Human", folder);
+            TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
             form = TestSupport.OpenWindow();
             Control<TextBox>("txt_Comp_toCompare").Text = "abc\r\nXYZ\r\n\r\nABC";
             Control<TextBox>("txt_Comp_ReferenceList").Text = "ABC\r\nabc\r\nQQQ";
