@@ -241,7 +241,6 @@ namespace PeptideManager_v2
                             if (int_itera % 2500 == 0)
                             {
                                 Treat_Batch(ref db_Info, ref txt_Evo, ref list_Prot, ref digest);
-                                list_Prot = new List<Protein>();
                             }
                         }
                         ProtTemp = new Protein();

@@ -60,7 +60,7 @@ namespace PeptideManager_v2.Tests
 
             Assert.Equal(6, Control<TabControl>("tabControl1").TabCount);
             Assert.StartsWith("Human_SwissProt(UniProt)_Trypsin_0MissC_>=5AA_ver._1_(", Control<ComboBox>("combo_Search_SelectDB").Items[0].ToString());
-            Assert.Equal(1, Control<ComboBox>("combo_Xeno_BkgrdProteome").Items.Count);
+            Assert.Single(Control<ComboBox>("combo_Xeno_BkgrdProteome").Items);
             Assert.NotNull(Control<PictureBox>("pictureBox1").Image);
             Assert.Equal("Trypsin", DbInfos.Enzyme);
             Assert.Equal(5, DbInfos.PepSize_Limit);
