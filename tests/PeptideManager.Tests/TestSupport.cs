@@ -101,11 +101,5 @@ namespace PeptideManager_v2.Tests
         {
             return (T)typeof(Form1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
-
-        public static void Click(Form1 form, string button)
-        {
-            Get<Button>(form, button).PerformClick();
-            Application.DoEvents();
-        }
     }
 }
