@@ -284,7 +284,7 @@ namespace PeptideManager_v2
         private void combo_DB_type_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The flag is set before the null check, so clearing the selection (index -1 on reset)
-            // still marks a type as chosen until btn_Create_Reset_Click sets it back to false.
+            // marks a type as chosen: Reset and the end of a creation set it back to false after.
             db_Infos.DB_type_choosen = true;
             if (combo_DB_type.SelectedItem != null)
             {
@@ -451,21 +451,21 @@ namespace PeptideManager_v2
             btn_Taxo_Validate.Enabled = true;
             btn_Create_Reset.Visible = false;
 
-            db_Infos.DB_type_choosen = false;
             db_Infos.IsIPI = false;
             db_Infos.IsRefSeq = false;
             db_Infos.IsSwissProt = false;
             db_Infos.IsTREMBL = false;
             // Index -1 fires combo_DB_type_SelectedIndexChanged with no selection, and that
-            // handler sets DB_type_choosen to true. It is set back to false just above, but
-            // because that assignment comes first, the event's true value wins.
+            // handler sets DB_type_choosen to true, so it is set back to false just after.
             combo_DB_type.SelectedIndex = -1;
+            db_Infos.DB_type_choosen = false;
             combo_Enzyme.SelectedIndex = 0;
             combo_MissCleav.SelectedIndex = 0;
             combo_SizeLimit.SelectedIndex = 3;
             check_AddDB.Checked = true;
             check_CSV.Checked = true;
             combo_DB_type.Enabled = true;
+            chk_KRP_MissC.Enabled = true;
             combo_Enzyme.Enabled = true;
             combo_MissCleav.Enabled = true;
             combo_SizeLimit.Enabled = true;

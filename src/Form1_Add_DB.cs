@@ -185,10 +185,6 @@ namespace PeptideManager_v2
             // The log file is written last so that it includes the integration line above.
             db_Infos.Create_log_file(ref txt_Create_DB);
             Create_DB_bkgrdWker.ReportProgress(0);
-
-            // Called from the worker thread, so this message box has no owner window and the form
-            // stays usable while it is open.
-            MessageBox.Show("Database creation completed.");
         }
 
         /// <summary>
@@ -206,6 +202,7 @@ namespace PeptideManager_v2
         /// </summary>
         private void Create_DB_bkgrdWker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            MessageBox.Show("Database creation completed.");
             // Refreshed first so a DB just added to the list can be selected at once in the search
             // and Xeno combos.
             UpdateCombo();
@@ -219,12 +216,12 @@ namespace PeptideManager_v2
             btn_Taxo_Validate.Enabled = true;
             btn_Create_Reset.Visible = false;
             btn_Create_Reset.Enabled = true;
-            db_Infos.DB_type_choosen = false;
             db_Infos.IsIPI = false;
             db_Infos.IsRefSeq = false;
             db_Infos.IsSwissProt = false;
             db_Infos.IsTREMBL = false;
             combo_DB_type.SelectedIndex = -1;
+            db_Infos.DB_type_choosen = false;
             combo_Enzyme.SelectedIndex = 0;
             combo_MissCleav.SelectedIndex = 0;
             // Index 3 is the default entry of the size-limit combo, not a size in residues.
@@ -232,6 +229,7 @@ namespace PeptideManager_v2
             check_AddDB.Checked = true;
             check_CSV.Checked = true;
             combo_DB_type.Enabled = true;
+            chk_KRP_MissC.Enabled = true;
             combo_Enzyme.Enabled = true;
             combo_MissCleav.Enabled = true;
             combo_SizeLimit.Enabled = true;
@@ -245,6 +243,7 @@ namespace PeptideManager_v2
             txt_TaxoName.Text = "";
             txt_Create_OutputDB_Name.Text = "";
             textBox_Evo.Text = "";
+            txt_Create_DB = "";
             // Fast creation stays disabled until it is re-enabled elsewhere.
             chk_FastCreation.Enabled = false;
         }

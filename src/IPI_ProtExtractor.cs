@@ -378,6 +378,10 @@ namespace PeptideManager_v2
                         m_line = Fasta_IPI_file.ReadLine();
                     }
                     ProtTemp.Sequence = strtest.Trim(Space_TAB);
+                    // Unlike the other format, length and MW are computed from the joined sequence
+                    // rather than read from the file.
+                    ProtTemp.Length = uint.Parse(ProtTemp.Sequence.Length.ToString());
+                    ProtTemp.Get_MW();
                     if (db_info.Produce_CSV == true) SW.WriteLine(ProtTemp.Name + "," +
                                                                                       ProtTemp.Accession + "," +
                                                                                       ProtTemp.Description + "," +
@@ -396,11 +400,6 @@ namespace PeptideManager_v2
                     {
                         ProtTemp.Name = ProtTemp.Name.Replace('\'', 'p');
                     }
-
-                    // Unlike the other format, length and MW are computed from the joined sequence
-                    // rather than read from the file.
-                    ProtTemp.Length = uint.Parse(ProtTemp.Sequence.Length.ToString());
-                    ProtTemp.Get_MW();
 
                     sqliteCmd.CommandText = "INSERT INTO ProteinList(name, Accession, Desc, Gene, Taxo, Isoforms, Length, MW, Sequence) VALUES(@name, @accession, @desc, @gene, @taxo, @isoforms, @length, @mw, @sequence)";
                     sqliteCmd.Parameters.Clear();

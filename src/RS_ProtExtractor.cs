@@ -390,6 +390,10 @@ namespace PeptideManager_v2
                     }
                     // Only outer spaces are trimmed; letter case is kept as in the file.
                     prot.Sequence = tmpseq.Trim(TrimChar);
+                    // The header carries neither length nor weight, so both are always derived
+                    // from the sequence.
+                    prot.Length = uint.Parse((prot.Sequence.Length).ToString());
+                    prot.Get_MW();
 
                     if (db_info.Produce_CSV)
                     {
@@ -403,11 +407,6 @@ namespace PeptideManager_v2
                     {
                         prot.Name = prot.Name.Replace('\'', 'p');
                     }
-
-                    // The header carries neither length nor weight, so both are always derived
-                    // from the sequence.
-                    prot.Length = uint.Parse((prot.Sequence.Length).ToString());
-                    prot.Get_MW();
 
                     DB_cmd.CommandText = "INSERT INTO ProteinList(name, Accession, Desc, Gene, Taxo, Isoforms, Length, MW, Sequence) VALUES(@name, @accession, @desc, @gene, @taxo, @isoforms, @length, @mw, @sequence)";
                     DB_cmd.Parameters.Clear();

@@ -68,7 +68,9 @@ namespace PeptideManager_v2.Tests
             string folder = TestSupport.FreshStart();
             string dbp = TestSupport.DbPath(TestSupport.CreateDatabase(TestSupport.Data(file), type, "Human", folder));
 
-            Assert.Equal(24L, TestSupport.Query(dbp, "SELECT Length FROM ProteinList WHERE Accession=@p0", accession).Rows[0][0]);
+            DataRow protein = TestSupport.Query(dbp, "SELECT Length, MW FROM ProteinList WHERE Accession=@p0", accession).Rows[0];
+            Assert.Equal(24L, protein["Length"]);
+            Assert.Contains("," + accession + ",", File.ReadAllLines(folder + "/AllProteins.csv").Single(l => l.Contains(",24," + protein["MW"] + ",")));
             Assert.Equal(hits, Peptide(dbp, accession, "SAMPLEK")["Hits"]);
             Assert.Equal(features, Peptide(dbp, accession, "SAMPLEK")["Features"]);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -31,42 +32,32 @@ namespace PeptideManager_v2.Tests
         }
 
         /// <summary>
-        /// The steps of Create_DB_bkgrdWker_DoWork, in its order, with the settings the Create tab
-        /// gives by default (CSV checked, 0 missed cleavages, peptides of 5 or more).
+        /// Create_DB_bkgrdWker_DoWork run on the window's db_Infos, set as the Create tab sets it
+        /// with its defaults (CSV checked, 0 missed cleavages, peptides of 5 or more).
         /// </summary>
         public static DB_information CreateDatabase(string source, string type, string taxonomy, string folder, bool fast = false, bool register = true)
         {
-            DB_information db = new DB_information();
-            db.IsSwissProt = type == "SwissProt(UniProt)";
-            db.IsIPI = type == "IPI";
-            db.IsRefSeq = type == "RefSeq";
-            db.Enzyme = "Trypsin";
-            db.MissCleavages_nbr = 0;
-            db.PepSize_Limit = 5;
-            db.Taxonomy = taxonomy;
-            db.Version = "1";
-            db.SourceFile_path = source;
-            db.OutputFolder = folder;
-            db.Output_FileName = taxonomy + "_" + type + "_1_Trypsin_0Miscl_5AA";
-            db.Produce_CSV = true;
-            db.Integrate_in_DBlist = register;
-            db.FastCreation = fast;
-
-            string log = "";
-            SQLiteFileGeneration.Create_sqliteFile(ref log, ref db);
-            Digest_Seq seq_cs = new Digest_Seq();
-            new Digestor().Create_DBD_File(ref db, ref log, ref seq_cs);
-            new Digestor().Create_ProteinList(ref db);
-            seq_cs = new Digest_Seq();
-            if (fast) seq_cs.Populate_from_DBD(ref db);
-            if (db.IsSwissProt) SP_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
-            else if (source.EndsWith(".gpff")) RS_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
-            else if (source.EndsWith(".faa")) RS_ProtExtractor.Create_PeptideList_light(ref db, ref seq_cs, ref log);
-            else if (source.EndsWith(".dat")) IPI_ProtExtractor.Create_PeptideList(ref db, ref seq_cs, ref log);
-            else IPI_ProtExtractor.Create_PeptideList_light(ref db, ref seq_cs, ref log);
-            if (db.Integrate_in_DBlist) db.Insert_newEntry_DBs();
-            db.Create_log_file(ref log);
-            return db;
+            using (Form1 form = new Form1())
+            {
+                DB_information db = Get<DB_information>(form, "db_Infos");
+                db.IsSwissProt = type == "SwissProt(UniProt)";
+                db.IsIPI = type == "IPI";
+                db.IsRefSeq = type == "RefSeq";
+                db.Enzyme = "Trypsin";
+                db.MissCleavages_nbr = 0;
+                db.PepSize_Limit = 5;
+                db.Taxonomy = taxonomy;
+                db.Version = "1";
+                db.SourceFile_path = source;
+                db.OutputFolder = folder;
+                db.Output_FileName = taxonomy + "_" + type + "_1_Trypsin_0Miscl_5AA";
+                db.Produce_CSV = true;
+                db.Integrate_in_DBlist = register;
+                db.FastCreation = fast;
+                typeof(Form1).GetMethod("Create_DB_bkgrdWker_DoWork", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { null, new DoWorkEventArgs(null) });
+                return db;
+            }
         }
 
         public static string DbPath(DB_information db)
