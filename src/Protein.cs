@@ -287,9 +287,10 @@ namespace PeptideManager_v2
         /// Cuts the sequence so that each cut closes a fragment that has passed over exactly one
         /// cleavage site. NbrYield counts the sites passed over in the current fragment. freeze
         /// holds the index of that site, and the scan rewinds there after every cut. When the end
-        /// of the sequence is reached, the remaining fragment is inserted with count 1 whatever
-        /// NbrYield holds. Short fragments are dropped under the same PepSize_Limit rule as the
-        /// zero-miss method.
+        /// of the sequence is reached, the remaining fragment is inserted only if it has passed
+        /// over one site; a site at the last residue (first, for N-terminal enzymes) is no skipped
+        /// site. Short fragments are dropped under the same PepSize_Limit rule as the zero-miss
+        /// method.
         /// </summary>
         public void Populate_Digest_Seq_1_MissC(ref Digest_Seq dig, ref DB_information dbInfo)
         {
@@ -336,8 +337,7 @@ namespace PeptideManager_v2
                             {
                                 // First site in the fragment: it is not cut, its index becomes the
                                 // rewind point, and the count rises to 1. A site at the last
-                                // position is counted as well, but the loop ends there and the
-                                // tail is emitted with it.
+                                // position is not counted: nothing is left to skip after it.
                                 if (i + 1 != Seq.Length)
                                 {
                                     if (dbInfo.Enzyme == "Trypsin")
@@ -350,7 +350,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             break;
 
@@ -377,7 +377,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             break;
 
@@ -391,11 +391,10 @@ namespace PeptideManager_v2
                         if (i == Seq.Length - 1)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 1) s = "";
                             else
                             {
-                                // The tail goes in with count 1 whatever NbrYield holds at that
-                                // point.
+                                // The tail goes in only when it passed over exactly one site.
                                 dig.InsertPeptide(s, Accession, 1);
                                 s = "";
                             }
@@ -484,7 +483,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "LysN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "LysN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -502,7 +501,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "ArgN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "ArgN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -519,7 +518,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "AspN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "AspN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -542,7 +541,7 @@ namespace PeptideManager_v2
                         if (i == 0)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 1) s = "";
                             else
                             {
                                 dig.InsertPeptide(s, Accession, 1);
@@ -656,7 +655,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; if(NbrYield==0) freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             else cut = false;
                             break;
@@ -683,7 +682,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             else cut = false;
                             break;
@@ -698,7 +697,7 @@ namespace PeptideManager_v2
                         if (i == Seq.Length - 1)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 2) s = "";
                             else
                             {
                                 dig.InsertPeptide(s, Accession, 2);
@@ -774,7 +773,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "LysN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "LysN" && i > 0)
                             {
                                 cut = false;
                                 // freeze keeps the rightmost skipped site. The next fragment then
@@ -793,7 +792,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "ArgN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "ArgN" && i > 0)
                             {
                                 cut = false;
                                 if (NbrYield == 0) freeze = i;
@@ -810,7 +809,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "AspN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "AspN" && i > 0)
                             {
                                 cut = false;
                                 if (NbrYield == 0) freeze = i;
@@ -833,7 +832,7 @@ namespace PeptideManager_v2
                         if (i == 0)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 2) s = "";
                             else
                             {
                                 dig.InsertPeptide(s, Accession, 2);
@@ -1202,7 +1201,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             break;
 
@@ -1229,7 +1228,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             break;
 
@@ -1243,7 +1242,7 @@ namespace PeptideManager_v2
                         if (i == Seq.Length - 1)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 1) s = "";
                             else
                             {
                                 Peptide pep = new Peptide();
@@ -1350,7 +1349,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "LysN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "LysN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -1368,7 +1367,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "ArgN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "ArgN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -1385,7 +1384,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield == 0 && dbInfo.Enzyme == "AspN")
+                            else if (NbrYield == 0 && dbInfo.Enzyme == "AspN" && i > 0)
                             {
                                 cut = false;
                                 freeze = i;
@@ -1408,7 +1407,7 @@ namespace PeptideManager_v2
                         if (i == 0)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 1) s = "";
                             else
                             {
                                 Peptide pep = new Peptide();
@@ -1546,7 +1545,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             else cut = false;
                             break;
@@ -1573,7 +1572,7 @@ namespace PeptideManager_v2
                                     }
                                     else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
                                 }
-                                else { cut = false; if (NbrYield == 0) freeze = i; NbrYield++; }
+                                else { cut = false; }
                             }
                             else cut = false;
                             break;
@@ -1589,7 +1588,7 @@ namespace PeptideManager_v2
                         if (i == Seq.Length - 1)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 2) s = "";
                             else
                             {
                                 Peptide pep = new Peptide();
@@ -1697,7 +1696,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "LysN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "LysN" && i > 0)
                             {
                                 cut = false;
                                 // Only the first skipped site from the right is kept, so the next
@@ -1716,7 +1715,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "ArgN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "ArgN" && i > 0)
                             {
                                 cut = false;
                                 if (NbrYield == 0) freeze = i;
@@ -1733,7 +1732,7 @@ namespace PeptideManager_v2
                             {
                                 cut = true;
                             }
-                            else if (NbrYield < 2 && dbInfo.Enzyme == "AspN")
+                            else if (NbrYield < 2 && dbInfo.Enzyme == "AspN" && i > 0)
                             {
                                 cut = false;
                                 if (NbrYield == 0) freeze = i;
@@ -1756,7 +1755,7 @@ namespace PeptideManager_v2
                         if (i == 0)
                         {
                             sl = s.Length;
-                            if (sl < dbInfo.PepSize_Limit) s = "";
+                            if (sl < dbInfo.PepSize_Limit || NbrYield != 2) s = "";
                             else
                             {
                                 Peptide pep = new Peptide();
