@@ -45,8 +45,9 @@ namespace PeptideManager_v2
                 // Fills dataset and protName before the filter prompt, so the results shown below
                 // always reflect this ID.
                 db_Infos.Search_pep_by_ProtID(ref dataset, key, ref protName);
-                // protName stays null when the accession was not found, after its message.
-                if (protName == null) return;
+                // protName stays null when the accession was not found, after its message; the
+                // data set is then empty, so there is nothing to filter.
+                if (protName == null) { grpBox_Search_Filter.Enabled = false; return; }
                 DialogResult dialogResult = MessageBox.Show("Use defaults filters ?", "Warning", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.Yes)
                 {
