@@ -220,8 +220,6 @@ namespace PeptideManager_v2
             this.tab_Search.Controls.Add(this.lbl_ProtName);
             this.tab_Search.Controls.Add(this.grpBox_Search_Filter);
             this.tab_Search.Controls.Add(this.dataGrid_Search);
-            this.tab_Search.Controls.Add(this.btn_Search_Export_csv);
-            this.tab_Search.Controls.Add(this.chkBox_Search_FilteredOnly);
             this.tab_Search.Location = new System.Drawing.Point(4, 22);
             this.tab_Search.Name = "tab_Search";
             this.tab_Search.Padding = new System.Windows.Forms.Padding(3);
@@ -366,10 +364,12 @@ namespace PeptideManager_v2
             this.grpBox_Search_Filter.Controls.Add(this.btn_Search_Filter_Reset);
             this.grpBox_Search_Filter.Controls.Add(this.btn_Search_Filter_SaveDefault);
             this.grpBox_Search_Filter.Controls.Add(this.btn_Search_Filter_UseDefault);
+            this.grpBox_Search_Filter.Controls.Add(this.btn_Search_Export_csv);
+            this.grpBox_Search_Filter.Controls.Add(this.chkBox_Search_FilteredOnly);
             this.grpBox_Search_Filter.Enabled = false;
             this.grpBox_Search_Filter.Location = new System.Drawing.Point(10, 400);
             this.grpBox_Search_Filter.Name = "grpBox_Search_Filter";
-            this.grpBox_Search_Filter.Size = new System.Drawing.Size(420, 190);
+            this.grpBox_Search_Filter.Size = new System.Drawing.Size(420, 225);
             this.grpBox_Search_Filter.TabIndex = 13;
             this.grpBox_Search_Filter.Text = "Filters";
             // 
@@ -565,7 +565,7 @@ namespace PeptideManager_v2
             // 
             // btn_Search_Export_csv
             // 
-            this.btn_Search_Export_csv.Location = new System.Drawing.Point(450, 618);
+            this.btn_Search_Export_csv.Location = new System.Drawing.Point(10, 185);
             this.btn_Search_Export_csv.Name = "btn_Search_Export_csv";
             this.btn_Search_Export_csv.Size = new System.Drawing.Size(110, 25);
             this.btn_Search_Export_csv.TabIndex = 15;
@@ -575,7 +575,7 @@ namespace PeptideManager_v2
             // 
             // chkBox_Search_FilteredOnly
             // 
-            this.chkBox_Search_FilteredOnly.Location = new System.Drawing.Point(570, 621);
+            this.chkBox_Search_FilteredOnly.Location = new System.Drawing.Point(130, 188);
             this.chkBox_Search_FilteredOnly.Name = "chkBox_Search_FilteredOnly";
             this.chkBox_Search_FilteredOnly.Size = new System.Drawing.Size(160, 20);
             this.chkBox_Search_FilteredOnly.TabIndex = 16;

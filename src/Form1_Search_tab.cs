@@ -46,8 +46,14 @@ namespace PeptideManager_v2
                 // always reflect this ID.
                 db_Infos.Search_pep_by_ProtID(ref dataset, key, ref protName);
                 // protName stays null when the accession was not found, after its message; the
-                // data set is then empty, so there is nothing to filter.
-                if (protName == null) { grpBox_Search_Filter.Enabled = false; return; }
+                // data set is then empty, so there is nothing to filter, export or show.
+                if (protName == null)
+                {
+                    grpBox_Search_Filter.Enabled = false;
+                    dataGrid_Search.DataSource = null;
+                    lbl_ProtName.Visible = false;
+                    return;
+                }
                 DialogResult dialogResult = MessageBox.Show("Use defaults filters ?", "Warning", MessageBoxButtons.YesNo);
                 if (dialogResult == DialogResult.Yes)
                 {

@@ -127,6 +127,8 @@ namespace PeptideManager_v2.Tests
             Assert.Equal("MAGSK", grid.Rows[1].Cells["Sequence"].Value);
             Assert.Equal("P11111", grid.Rows[1].Cells["Accession(s)"].Value);
             Assert.Equal(0, Convert.ToInt32(grid.Rows[2].Cells["Hit(s)"].Value));
+            // The exports write protein-ID results only, so they go with the disabled filters.
+            Assert.False(Control<Button>("btn_Search_Export_csv").Enabled);
         }
 
         [Fact]
