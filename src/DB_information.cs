@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
@@ -215,9 +216,6 @@ namespace PeptideManager_v2
 			string line2 = "DB_taxo||DB_type||Enzyme||DB_missC||DB_sizeLimit||DB_path||DB_date||DB_version||"+System.Environment.NewLine;
 			int nbRow = dataGrid.RowCount;
 
-			FileStream fs = new FileStream(Application.StartupPath.ToString() + "\\DBs_Path.txt", FileMode.Create, FileAccess.Write);
-			StreamWriter recorder = new StreamWriter(fs);
-
 			String taxo = null;
 			String typeDB = null;
 			String enzyme = null;
@@ -245,21 +243,6 @@ namespace PeptideManager_v2
 				{
 					pathdb = dataGrid.Rows[i].Cells[7].Value.ToString();
 
-					SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source="+pathdb);
-
-					SQLiteCommand cmd = new SQLiteCommand();
-					sqlite_conn.Open(); 
-					cmd.Connection = sqlite_conn;
-					cmd = sqlite_conn.CreateCommand();
-					// The taxonomy is changed in every DB_Information row whose DB_type matches
-					// this entry's type, not only in the first row.
-					cmd.CommandText = "UPDATE DB_Information SET taxonomy = @taxo WHERE DB_type = @type";
-					cmd.Parameters.AddWithValue("@taxo", newTaxo);
-					cmd.Parameters.AddWithValue("@type", dataGrid.Rows[i].Cells[1].Value.ToString());
-					cmd.ExecuteNonQuery();
-					cmd.Dispose();
-					sqlite_conn.Close();
-				
 					// Keeps the folder part, including the trailing backslash or slash. For example,
 					// "C:\dbs\Old_IPI_3_Trypsin_2MissC_30AA.dbp" keeps "C:\dbs\".
 					String new_pathdb = pathdb.Substring(0,pathdb.LastIndexOfAny(new char[] { '\\', '/' })+1);
@@ -278,14 +261,30 @@ namespace PeptideManager_v2
 					new_pathdb = new_pathdb + newTaxo + "_" + typeDB + "_" + version + "_" + enzyme + "_" + missC + "MissC_" + sizeLimit + "AA.dbp";
 		
 					// File.Move throws if a file with the new name already exists. The database
-					// update above has already run by then, and DBs_Path.txt was already truncated
-					// when the stream was opened.
+					// and DBs_Path.txt are still unchanged by then: both are written after it.
 					File.Move(pathdb,new_pathdb);
+
+					SQLiteConnection sqlite_conn = new SQLiteConnection("Data Source="+new_pathdb);
+
+					SQLiteCommand cmd = new SQLiteCommand();
+					sqlite_conn.Open(); 
+					cmd.Connection = sqlite_conn;
+					cmd = sqlite_conn.CreateCommand();
+					// The taxonomy is changed in every DB_Information row whose DB_type matches
+					// this entry's type, not only in the first row.
+					cmd.CommandText = "UPDATE DB_Information SET taxonomy = @taxo WHERE DB_type = @type";
+					cmd.Parameters.AddWithValue("@taxo", newTaxo);
+					cmd.Parameters.AddWithValue("@type", dataGrid.Rows[i].Cells[1].Value.ToString());
+					cmd.ExecuteNonQuery();
+					cmd.Dispose();
+					sqlite_conn.Close();
 					// The path written back is the new one, so the list keeps pointing at the
 					// renamed file.
 					line2 = line2+taxo+"||"+typeDB+"||"+enzyme+"||"+missC+"||"+sizeLimit+"||"+new_pathdb+"||"+date+"||"+version+"||"+System.Environment.NewLine;
 				}
 			}
+			FileStream fs = new FileStream(Application.StartupPath.ToString() + "\\DBs_Path.txt", FileMode.Create, FileAccess.Write);
+			StreamWriter recorder = new StreamWriter(fs);
 			recorder.Write(line2);
 			recorder.Close();
 			recorder.Dispose();
@@ -578,11 +577,11 @@ namespace PeptideManager_v2
 		resultTable.Columns.Add(mw);
 
 		DataColumn start = new DataColumn("Start");
-		start.DataType = Type.GetType("System.Int16"); 
+		start.DataType = Type.GetType("System.Int32"); 
 		resultTable.Columns.Add(start);
 
 		DataColumn prot_length = new DataColumn("Prot_Length");
-		prot_length.DataType = Type.GetType("System.Int16"); 
+		prot_length.DataType = Type.GetType("System.Int32"); 
 		resultTable.Columns.Add(prot_length);
 
 		DataColumn acc = new DataColumn("Accession");
@@ -665,11 +664,11 @@ namespace PeptideManager_v2
 			resultTable.Columns.Add(mw);
 
 			DataColumn start = new DataColumn("Start");
-			start.DataType = Type.GetType("System.Int16"); 
+			start.DataType = Type.GetType("System.Int32"); 
 			resultTable.Columns.Add(start);
 
 			DataColumn prot_length = new DataColumn("Prot_Length");
-			prot_length.DataType = Type.GetType("System.Int16"); 
+			prot_length.DataType = Type.GetType("System.Int32"); 
 			resultTable.Columns.Add(prot_length);
 
 			DataColumn acc = new DataColumn("Accession");
@@ -976,7 +975,7 @@ namespace PeptideManager_v2
 				{
 					line = line+",";
 				}
-				line = line+dataGrid.Rows[i].Cells[7].Value.ToString()+",";
+				line = line+Convert.ToString(dataGrid.Rows[i].Cells[7].Value, CultureInfo.InvariantCulture)+",";
 				line = line+dataGrid.Rows[i].Cells[8].Value.ToString()+",";
 				line = line+dataGrid.Rows[i].Cells[9].Value.ToString()+",";
 				line = line+dataGrid.Rows[i].Cells[10].Value.ToString();
@@ -1024,7 +1023,7 @@ namespace PeptideManager_v2
 				{
 					line = line+",";
 				}
-				line = line+dataSet.Tables["SearchResult"].Rows[i].ItemArray[7].ToString()+",";
+				line = line+Convert.ToString(dataSet.Tables["SearchResult"].Rows[i].ItemArray[7], CultureInfo.InvariantCulture)+",";
 				line = line+dataSet.Tables["SearchResult"].Rows[i].ItemArray[11].ToString()+",";
 				// The protein length is taken from the single ProtResult row for every line.
 				line = line+dataSet.Tables["ProtResult"].Rows[0].ItemArray[6].ToString()+",";
@@ -1062,8 +1061,8 @@ namespace PeptideManager_v2
 				line = line + dataGrid.Rows[i].Cells[2].Value.ToString()+",";
 				line = line + dataGrid.Rows[i].Cells[3].Value.ToString()+",";
 				line = line + dataGrid.Rows[i].Cells[4].Value.ToString()+",";
-				line = line + dataGrid.Rows[i].Cells[5].Value.ToString()+",";
-				line = line + dataGrid.Rows[i].Cells[6].Value.ToString()+",";
+				line = line + Convert.ToString(dataGrid.Rows[i].Cells[5].Value, CultureInfo.InvariantCulture)+",";
+				line = line + Convert.ToString(dataGrid.Rows[i].Cells[6].Value, CultureInfo.InvariantCulture)+",";
 				line = line + dataGrid.Rows[i].Cells[7].Value.ToString()+",";
 				line = line + dataGrid.Rows[i].Cells[8].Value.ToString()+",";
 				line = line + dataGrid.Rows[i].Cells[9].Value.ToString()+",";
@@ -1108,8 +1107,8 @@ namespace PeptideManager_v2
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[2].ToString()+",";
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[3].ToString()+",";
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[4].ToString()+",";
-				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[5].ToString()+",";
-				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[6].ToString()+",";
+				line = line + Convert.ToString(dataSet.Tables["searchResults"].Rows[i].ItemArray[5], CultureInfo.InvariantCulture)+",";
+				line = line + Convert.ToString(dataSet.Tables["searchResults"].Rows[i].ItemArray[6], CultureInfo.InvariantCulture)+",";
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[7].ToString()+",";
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[8].ToString()+",";
 				line = line + dataSet.Tables["searchResults"].Rows[i].ItemArray[9].ToString()+",";
@@ -1462,7 +1461,7 @@ namespace PeptideManager_v2
 			searchResults.Columns.Add(Xeno_MZ_di);
 
 			DataColumn Xeno_start = new DataColumn(taxo_Interest_DB+"_Start.");
-			Xeno_start.DataType = Type.GetType("System.Int16"); 
+			Xeno_start.DataType = Type.GetType("System.Int32"); 
 			searchResults.Columns.Add(Xeno_start);
 
 			DataColumn Xeno_missc = new DataColumn(taxo_Interest_DB+"_Miscleavage(s)");
@@ -1571,7 +1570,7 @@ namespace PeptideManager_v2
 			searchResults.Columns.Add(Xeno_MZ_di);
 
 			DataColumn Xeno_start = new DataColumn(taxo_Interest_DB+"_Start.");
-			Xeno_start.DataType = Type.GetType("System.Int16"); 
+			Xeno_start.DataType = Type.GetType("System.Int32"); 
 			searchResults.Columns.Add(Xeno_start);
 
 			DataColumn Xeno_missc = new DataColumn(taxo_Interest_DB+"_Miscleavage(s)");
@@ -1793,7 +1792,7 @@ namespace PeptideManager_v2
 			searchResults.Columns.Add(Xeno_MZ_di);
 
 			DataColumn Xeno_start = new DataColumn(taxo_Interest_DB+"_Start.");
-			Xeno_start.DataType = Type.GetType("System.Int16"); 
+			Xeno_start.DataType = Type.GetType("System.Int32"); 
 			searchResults.Columns.Add(Xeno_start);
 
 			DataColumn Xeno_missc = new DataColumn(taxo_Interest_DB+"_Miscleavage(s)");
@@ -1992,7 +1991,7 @@ namespace PeptideManager_v2
 			searchResults.Columns.Add(Xeno_MZ_di);
 
 			DataColumn Xeno_start = new DataColumn(taxo_Interest_DB+"_Start.");
-			Xeno_start.DataType = Type.GetType("System.Int16"); 
+			Xeno_start.DataType = Type.GetType("System.Int32"); 
 			searchResults.Columns.Add(Xeno_start);
 
 			DataColumn Xeno_missc = new DataColumn(taxo_Interest_DB+"_Miscleavage(s)");

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -2247,11 +2248,11 @@ namespace PeptideManager_v2
                                         "," + pep.Sequence + 
                                         "," + pep.Hits + 
                                         "," + pep.Nbr_MisCleav + 
-                                        "," + Math.Round(pep.Raw_MW, 4) + 
-                                        "," + Math.Round(pep.MW_Charge_1, 4) + 
-                                        "," + Math.Round(pep.MW_Charge_2, 4) + 
-                                        "," + Math.Round(pep.MW_Charge_3, 4) + 
-                                        "," + Math.Round(pep.MW_Charge_4,4) + 
+                                        "," + Math.Round(pep.Raw_MW, 4).ToString(CultureInfo.InvariantCulture) + 
+                                        "," + Math.Round(pep.MW_Charge_1, 4).ToString(CultureInfo.InvariantCulture) + 
+                                        "," + Math.Round(pep.MW_Charge_2, 4).ToString(CultureInfo.InvariantCulture) + 
+                                        "," + Math.Round(pep.MW_Charge_3, 4).ToString(CultureInfo.InvariantCulture) + 
+                                        "," + Math.Round(pep.MW_Charge_4,4).ToString(CultureInfo.InvariantCulture) + 
                                         "," + pep.Nbr_C + 
                                         "," + pep.Nbr_M + 
                                         "," + pep.Nbr_W + 

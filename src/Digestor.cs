@@ -137,15 +137,15 @@ namespace PeptideManager_v2
                         {
                             break;
                         }
-                        // Removes the 5-character "AC   " key. Only the first 6 characters are
-                        // kept. For example, "P12345;" becomes "P12345", and "P12345; Q67890;"
-                        // also becomes "P12345".
+                        // Removes the 5-character "AC   " key and keeps the text up to the first
+                        // ';'. For example, "P12345;" becomes "P12345", "P12345; Q67890;" also
+                        // becomes "P12345", and "A0A023GPI8;" becomes "A0A023GPI8".
                         objProt.Accession = line.Remove(0, 5);
                         if (objProt.Accession.Length == 7)
                         {
                             objProt.Accession = objProt.Accession.TrimEnd(separation);
                         }
-                        objProt.Accession = objProt.Accession.Substring(0, 6);
+                        objProt.Accession = objProt.Accession.Split(separation)[0];
                         break;
                     case "DT":
                         cptDT_begin = 0;
@@ -260,10 +260,10 @@ namespace PeptideManager_v2
                         objProt.Length = uint.Parse(line.Substring(0, line.IndexOf(" ")));
                         break;
                     case "VERSION     ":
-                        // The accession is the text up to the first space after the key. For
-                        // example, "VERSION     NP_000005.2  GI:..." gives "NP_000005.2".
+                        // The accession is the text up to the first space after the key, if any.
+                        // For example, "VERSION     NP_000005.2  GI:..." gives "NP_000005.2".
                         line = line.Remove(0, 12);
-                        objProt.Accession = line.Substring(0, line.IndexOf(" "));
+                        objProt.Accession = line.Split(' ')[0];
                         break;
                     case "ORIGIN      ":
                         line = sr.ReadLine();

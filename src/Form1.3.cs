@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -430,7 +431,7 @@ namespace PeptideManager_v2
                     strOutputAll += protId + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[1].ToString()
                         + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[2].ToString()
                         + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[3].ToString() + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString())
-                        + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[7].ToString()) + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[8].ToString())
+                        + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[7].ToString()).ToString(CultureInfo.InvariantCulture) + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[8].ToString()).ToString(CultureInfo.InvariantCulture)
                         + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[11].ToString()) + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[13].ToString())
                         + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[12].ToString()) + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[14].ToString()
                         + "," + hitsList[i].Hits.ToString() + "," + hitsList[i].Accession.ToString() + ","
@@ -476,7 +477,7 @@ namespace PeptideManager_v2
         /// </summary>
         private void xenoBatch_bkgrdWker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            MessageBox.Show("Done");
+            MessageBox.Show(e.Error == null ? "Done" : "Batch stopped: " + e.Error.Message);
             combo_Xeno_InterestProteome.SelectedItem = null;
             combo_Xeno_BkgrdProteome.SelectedItem = null;
             txt_Xeno_ListProtId.Text = "";
@@ -613,7 +614,7 @@ namespace PeptideManager_v2
                     strOutputAll += protId + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[1].ToString()
                         + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[2].ToString()
                         + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[3].ToString() + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString())
-                        + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[7].ToString()) + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[8].ToString())
+                        + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[7].ToString()).ToString(CultureInfo.InvariantCulture) + "," + double.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[8].ToString()).ToString(CultureInfo.InvariantCulture)
                         + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[11].ToString()) + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[13].ToString())
                         + "," + int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[12].ToString()) + "," + sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[14].ToString()
                         + "," + hitsList[i].Hits.ToString() + "," + hitsList[i].Accession.ToString() + ","
@@ -646,7 +647,7 @@ namespace PeptideManager_v2
 
         private void xenoBatch_FAST_bkgrdWker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            MessageBox.Show("Done");
+            MessageBox.Show(e.Error == null ? "Done" : "Batch stopped: " + e.Error.Message);
             combo_Xeno_InterestProteome.SelectedItem = null;
             combo_Xeno_BkgrdProteome.SelectedItem = null;
             txt_Xeno_ListProtId.Text = "";

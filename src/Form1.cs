@@ -557,10 +557,9 @@ namespace PeptideManager_v2
                 btn_Create_Name_Change.Enabled = true;
                 btn_Create_Name_Validate.Enabled = true;
                 txt_Create_OutputDB_Name.Enabled = true;
-                // The name is appended to Output_FileName, which is null after a reset, giving for
-                // example Taxon_RefSeq_ver_Trypsin_1Miscl_5AA. Picking the folder twice without a
-                // reset appends a second full name.
-                db_Infos.Output_FileName += db_Infos.Taxonomy + "_";
+                // The name is built anew, for example Taxon_RefSeq_ver_Trypsin_1Miscl_5AA, so
+                // picking the folder again gives the same name once.
+                db_Infos.Output_FileName = db_Infos.Taxonomy + "_";
                 if (db_Infos.IsSwissProt)
                 {
                     db_Infos.Output_FileName += "SwissProt(UniProt)";

@@ -202,7 +202,7 @@ namespace PeptideManager_v2
         /// </summary>
         private void Create_DB_bkgrdWker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            MessageBox.Show("Database creation completed.");
+            MessageBox.Show(e.Error == null ? "Database creation completed." : "Database creation failed: " + e.Error.Message);
             // Refreshed first so a DB just added to the list can be selected at once in the search
             // and Xeno combos.
             UpdateCombo();

@@ -432,6 +432,11 @@ namespace PeptideManager_v2
                     }
                     ProtTemp = new Protein();
                 }
+                else
+                {
+                    // A line that is neither a header nor part of a sequence is skipped.
+                    m_line = Fasta_IPI_file.ReadLine();
+                }
             }
 
             if (BoolwaitCommit == false) transaction.Commit();
@@ -468,6 +473,8 @@ namespace PeptideManager_v2
             // database file.
             sqliteCmd.CommandText = "CREATE TABLE PeptideList(Accession TEXT, Previous_AA TEXT, Sequence TEXT, Next_AA TEXT, Length INTEGER, HF DOUBLE, MW DOUBLE, MW_Z1 DOUBLE, MW_Z2 DOUBLE, MW_Z3 DOUBLE, MW_Z4 DOUBLE, Start INTEGER, Hits INTEGER, MisCleavage INTEGER, Features TEXT, M_count INTEGER, W_count INTEGER, C_count INTEGER, P_count INTEGER, KP_count INTEGER, RP_count INTEGER, RR_count INTEGER, RK_count INTEGER, KR_count INTEGER, KK_count INTEGER)";
             sqliteCmd.ExecuteNonQuery();
+            sqliteCmd.Dispose();
+            m_dbConnection.Close();
 
             // Only the header row is written to Modification.csv here.
             FileStream FS_notUsed = new FileStream(db_Info.OutputFolder + "\\Modification.csv", FileMode.Create, FileAccess.Write);
@@ -648,6 +655,8 @@ namespace PeptideManager_v2
             sqliteCmd = m_dbConnection.CreateCommand();
             sqliteCmd.CommandText = "CREATE TABLE PeptideList(Accession TEXT, Previous_AA TEXT, Sequence TEXT, Next_AA TEXT, Length INTEGER, HF DOUBLE, MW DOUBLE, MW_Z1 DOUBLE, MW_Z2 DOUBLE, MW_Z3 DOUBLE, MW_Z4 DOUBLE, Start INTEGER, Hits INTEGER, MisCleavage INTEGER, Features TEXT, M_count INTEGER, W_count INTEGER, C_count INTEGER, P_count INTEGER, KP_count INTEGER, RP_count INTEGER, RR_count INTEGER, RK_count INTEGER, KR_count INTEGER, KK_count INTEGER)";
             sqliteCmd.ExecuteNonQuery();
+            sqliteCmd.Dispose();
+            m_dbConnection.Close();
 
             Protein ProtTemp = new Protein();
             string m_line = Fasta_IPI_file.ReadLine();
@@ -714,6 +723,10 @@ namespace PeptideManager_v2
                         list_Prot = new List<Protein>();
                     }
                     ProtTemp = new Protein();
+                }
+                else
+                {
+                    m_line = Fasta_IPI_file.ReadLine();
                 }
             }
 

@@ -93,9 +93,9 @@ namespace PeptideManager_v2
                         break;
                     case ("VERSION     "):
                         line = line.Remove(0, 12);
-                        // The accession is the token up to the first space, so the VERSION line
-                        // must have something after it.
-                        prot.Accession = line.Substring(0, line.IndexOf(" "));
+                        // The accession is the token up to the first space, if any, so
+                        // "NP_000005.3" and "NP_000005.2  GI:4557225" both give the version.
+                        prot.Accession = line.Split(' ')[0];
                         break;
                     case ("FEATURES    "):
                         // Walks the feature table until the ORIGIN line, which is left in line for
@@ -487,6 +487,8 @@ namespace PeptideManager_v2
             // Create peptide list table
             DB_cmd.CommandText = "CREATE TABLE PeptideList(Accession TEXT, Previous_AA TEXT, Sequence TEXT, Next_AA TEXT, Length INTEGER, HF DOUBLE, MW DOUBLE, MW_Z1 DOUBLE, MW_Z2 DOUBLE, MW_Z3 DOUBLE, MW_Z4 DOUBLE, Start INTEGER, Hits INTEGER, MisCleavage INTEGER, Features TEXT, M_count INTEGER, W_count INTEGER, C_count INTEGER, P_count INTEGER, KP_count INTEGER, RP_count INTEGER, RR_count INTEGER, RK_count INTEGER, KR_count INTEGER, KK_count INTEGER)";
             DB_cmd.ExecuteNonQuery();
+            DB_cmd.Dispose();
+            DB_conn.Close();
             FileStream Mod_output_filestream = new FileStream(db_Info.OutputFolder + "\\Modification.csv", FileMode.Create, FileAccess.Write);
             StreamWriter Mod_output_streamwriter = new StreamWriter(Mod_output_filestream);
             // One row per recorded site. Index holds the raw Site location with commas turned into
@@ -548,7 +550,7 @@ namespace PeptideManager_v2
                         break;
                     case ("VERSION     "):
                         line = line.Remove(0, 12);
-                        prot.Accession = line.Substring(0, line.IndexOf(" "));
+                        prot.Accession = line.Split(' ')[0];
                         break;
                     case ("FEATURES    "):
                         line = RS_stream_reader.ReadLine();
@@ -597,10 +599,10 @@ namespace PeptideManager_v2
                                             tmp_comm = tmp_comm.Remove(0, 7);
                                             while (line.LastIndexOf('"') != line.Length - 1)
                                             {
-                                                tmp_comm += " " + line.TrimStart(TrimChar);
                                                 line = RS_stream_reader.ReadLine();
+                                                tmp_comm += " " + line.TrimStart(TrimChar);
                                             }
-                                            tmp_comm = tmp_comm + " " + line.TrimStart(TrimChar).TrimEnd('"');
+                                            tmp_comm = tmp_comm.TrimEnd('"');
                                             if (prot.Description == null)
                                             {
                                                 prot.Description = tmp_comm;
@@ -2342,6 +2344,8 @@ namespace PeptideManager_v2
             // Create peptide list table
             DB_cmd.CommandText = "CREATE TABLE PeptideList(Accession TEXT, Previous_AA TEXT, Sequence TEXT, Next_AA TEXT, Length INTEGER, HF DOUBLE, MW DOUBLE, MW_Z1 DOUBLE, MW_Z2 DOUBLE, MW_Z3 DOUBLE, MW_Z4 DOUBLE, Start INTEGER, Hits INTEGER, MisCleavage INTEGER, Features TEXT, M_count INTEGER, W_count INTEGER, C_count INTEGER, P_count INTEGER, KP_count INTEGER, RP_count INTEGER, RR_count INTEGER, RK_count INTEGER, KR_count INTEGER, KK_count INTEGER)";
             DB_cmd.ExecuteNonQuery();
+            DB_cmd.Dispose();
+            DB_conn.Close();
 
             Protein prot = new Protein();
 

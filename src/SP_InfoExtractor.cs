@@ -18,8 +18,8 @@ namespace PeptideManager_v2
         }
         /// <summary>
         /// A seven-character remainder is taken as a six-character accession plus ';'. Anything
-        /// else is cut to its first six characters, so a longer accession is truncated and a
-        /// remainder under six characters throws.
+        /// else is cut at its first ';', so "P12345; Q67890;" gives "P12345" and a ten-character
+        /// accession such as "A0A023GPI8;" is kept whole.
         /// </summary>
         public static string GetAccession(string line)
         {
@@ -28,7 +28,7 @@ namespace PeptideManager_v2
             if(substr.Length == 7)
                 substr = substr.TrimEnd(';');
             else
-                substr = substr.Substring(0, 6);
+                substr = substr.Split(';')[0];
 
             return substr;
         }

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -18,14 +19,19 @@ namespace PeptideManager_v2.Tests
         public void UniProt_file_gives_proteins_peptides_hits_features_and_files()
         {
             string folder = TestSupport.FreshStart();
-            DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder);
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            // Under a culture whose decimal separator is a comma, too.
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+            DB_information db;
+            try { db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder); }
+            finally { CultureInfo.CurrentCulture = culture; }
             string dbp = TestSupport.DbPath(db);
 
             DataTable proteins = TestSupport.Query(dbp, "SELECT * FROM ProteinList ORDER BY Accession");
             Assert.Equal(3, proteins.Rows.Count);
-            Assert.Equal(new object[] { "GAMMA_YEAST", "O33333", "Gamma test protein", "GAM1", "559292", 0L, 20L, 2222L, "MGQLLKSAMPLEKTEEFGHR" }, proteins.Rows[0].ItemArray);
-            Assert.Equal(new object[] { "ALPHA_HUMAN", "P11111", "Alpha test protein. long form", "ALPHA", "9606", 3L, 113L, 12345L }, proteins.Rows[1].ItemArray.Take(8));
-            Assert.Equal("-", proteins.Rows[2]["Gene"]);
+            Assert.Equal(new object[] { "GAMMA_YEAST", "O33333", "Gamma test protein", "GAM1", "559292", 0L, 20L, 2222L, "MGQLLKSAMPLEKTEEFGHR" }, proteins.Rows[1].ItemArray);
+            Assert.Equal(new object[] { "ALPHA_HUMAN", "P11111", "Alpha test protein. long form", "ALPHA", "9606", 3L, 113L, 12345L }, proteins.Rows[2].ItemArray.Take(8));
+            Assert.Equal("-", proteins.Rows[0]["Gene"]);
 
             // Hits count the occurrences in the digest files, the 95-residue band included.
             Assert.Equal(2L, Peptide(dbp, "P11111", Long95)["Hits"]);
@@ -37,14 +43,14 @@ namespace PeptideManager_v2.Tests
             Assert.Equal("[Disulfid] [<1-10] - (Interchain.); [Signal] [1-5] - ()", Peptide(dbp, "P11111", "MAGSK")["Features"]);
             Assert.Equal("[Disulfid] [<1-10] - (Interchain.); [Mod_Res] [8-8] - (Phosphoserine; by CK2; by PKA.)", Peptide(dbp, "P11111", Long95)["Features"]);
             Assert.Equal("", Peptide(dbp, "P11111", "LLNEYR")["Features"]);
-            Assert.Equal("[Carbohyd] [50-50] - (N-linked (GlcNAc...) asparagine.)", Peptide(dbp, "Q22222", Long95)["Features"]);
+            Assert.Equal("[Carbohyd] [50-50] - (N-linked (GlcNAc...) asparagine.)", Peptide(dbp, "A0A022YWF9", Long95)["Features"]);
             Assert.Equal("[Init_Met] [1-1] - (Removed.)", Peptide(dbp, "O33333", "MGQLLK")["Features"]);
 
             Assert.Equal(7, File.ReadAllLines(folder + "/Modification.csv").Length);
             Assert.Equal(3, File.ReadAllLines(folder + "/AllProteins.csv").Length);
             Assert.Contains("0,P11111,MAGSK", File.ReadAllLines(folder + "/DIGEST/Digest_5.dbd"));
-            Assert.Contains("0,Q22222," + Long95, File.ReadAllLines(folder + "/DIGEST/Digest_95.dbd"));
-            Assert.True(File.Exists(folder + "/" + db.Output_FileName + "_DIGEST.csv"));
+            Assert.Contains("0,A0A022YWF9," + Long95, File.ReadAllLines(folder + "/DIGEST/Digest_95.dbd"));
+            Assert.All(File.ReadAllLines(folder + "/" + db.Output_FileName + "_DIGEST.csv"), line => Assert.Equal(37, line.Split(',').Length));
             Assert.True(File.Exists(folder + "/log_DB_creation.txt"));
             Assert.StartsWith("Human||SwissProt(UniProt)||Trypsin||0||5||" + dbp + "||", File.ReadAllLines(TestSupport.DBsPathFile)[1]);
         }
@@ -55,7 +61,7 @@ namespace PeptideManager_v2.Tests
             string folder = TestSupport.FreshStart();
             DB_information db = TestSupport.CreateDatabase(TestSupport.Data("uniprot_test.dat"), "SwissProt(UniProt)", "Human", folder, true);
 
-            Assert.Equal(2L, Peptide(TestSupport.DbPath(db), "Q22222", Long95)["Hits"]);
+            Assert.Equal(2L, Peptide(TestSupport.DbPath(db), "A0A022YWF9", Long95)["Hits"]);
             Assert.Equal(2L, Peptide(TestSupport.DbPath(db), "P11111", "SAMPLEK")["Hits"]);
         }
 

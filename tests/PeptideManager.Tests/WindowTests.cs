@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -15,11 +16,24 @@ namespace PeptideManager_v2.Tests
     public class WindowTests : IDisposable
     {
         readonly string folder = TestSupport.FreshStart();
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
         Form1 form;
 
         public void Dispose()
         {
             if (form != null) form.Dispose();
+            CultureInfo.CurrentCulture = culture;
+        }
+
+        /// <summary>A culture whose decimal separator is a comma: the CSV files keep their columns.</summary>
+        static void CommaDecimals()
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        }
+
+        static void AssertColumns(int count, string csv)
+        {
+            Assert.All(File.ReadAllLines(csv).Where(line => line != ""), line => Assert.Equal(count, line.Split(',').Length));
         }
 
         void Handler(string name, object args = null)
@@ -104,6 +118,16 @@ namespace PeptideManager_v2.Tests
             Assert.StartsWith("Rat||IPI||Trypsin||0||5||" + renamed + "||", File.ReadAllLines(TestSupport.DBsPathFile)[2]);
             Assert.Equal("Rat", TestSupport.Query(renamed, "SELECT taxonomy FROM DB_Information").Rows[0][0]);
 
+            // A file already holds the new name: the rename fails and nothing is changed.
+            File.WriteAllText(folder + "/Mus_IPI_1_Trypsin_0MissC_5AA.dbp", "");
+            string[] list = File.ReadAllLines(TestSupport.DBsPathFile);
+            SelectRow(grid, 1);
+            Handler("btn_Manag_Modify_Click");
+            Control<TextBox>("txt_Manag_Taxonomy").Text = "Mus";
+            Assert.Throws<TargetInvocationException>(() => Handler("btn_Manag_Update_DB_Click"));
+            Assert.Equal(list, File.ReadAllLines(TestSupport.DBsPathFile));
+            Assert.Equal("Rat", TestSupport.Query(renamed, "SELECT taxonomy FROM DB_Information").Rows[0][0]);
+
             SelectRow(grid, 1);
             Handler("btn_Manag_Delete_Click");
             Assert.Equal(2, File.ReadAllLines(TestSupport.DBsPathFile).Length);
@@ -138,6 +162,7 @@ namespace PeptideManager_v2.Tests
             form = TestSupport.OpenWindow();
             Control<ComboBox>("combo_Search_SelectDB").SelectedIndex = 0;
             Assert.Equal(dbp, DbInfos.path_Search);
+            CommaDecimals();
 
             DataSet found = null;
             string protName = null;
@@ -157,6 +182,8 @@ namespace PeptideManager_v2.Tests
             DbInfos.Save_DataSet_CSV(folder + "/all.csv", ref found);
             Assert.Equal(2, File.ReadAllLines(folder + "/filtered.csv").Length);
             Assert.Equal(5, File.ReadAllLines(folder + "/all.csv").Length);
+            AssertColumns(11, folder + "/filtered.csv");
+            AssertColumns(11, folder + "/all.csv");
 
             Control<ComboBox>("combo_Search_LowLim").SelectedIndex = 0;
             Control<CheckBox>("chk_Search_NoM").Checked = false;
@@ -166,7 +193,7 @@ namespace PeptideManager_v2.Tests
 
             Control<TextBox>("txt_Search_ProtName").Text = "beta";
             Handler("btn_Search_ProtName_Click");
-            Assert.Equal("Q22222", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Accession"].Value);
+            Assert.Equal("A0A022YWF9", grid.Rows.Cast<DataGridViewRow>().Single().Cells["Accession"].Value);
         }
 
         [Fact]
@@ -200,6 +227,7 @@ namespace PeptideManager_v2.Tests
         public void Xeno_one_protein_counts_hits_in_the_background_proteome()
         {
             ChooseXenoProteomes();
+            CommaDecimals();
             DbInfos.xeno_batch_low_Limit = 5;
             DbInfos.xeno_batch_high_Limit = 7;
             string accession = "P11111";
@@ -217,7 +245,7 @@ namespace PeptideManager_v2.Tests
             Assert.Equal(4, grid.Rows.Count);
 
             DbInfos.Save_xeno_DataGrid_CSV(folder + "/", accession, ref grid);
-            Assert.True(Directory.GetFiles(folder, "P11111*.csv").Length == 1);
+            AssertColumns(17, Directory.GetFiles(folder, "P11111*.csv").Single());
         }
 
         [Theory]
@@ -226,6 +254,7 @@ namespace PeptideManager_v2.Tests
         public void Xeno_batch_writes_one_csv_per_protein(string worker)
         {
             ChooseXenoProteomes();
+            CommaDecimals();
             Control<TextBox>("txt_Xeno_ListProtId").Text = "p11111\r\nO33333";
             DbInfos.xeno_batch_low_Limit = 5;
             DbInfos.xeno_batch_high_Limit = 9;
@@ -240,6 +269,7 @@ namespace PeptideManager_v2.Tests
             Assert.StartsWith("1,O33333,QLLK,SAMPLEK,TEE,7,", lines[2]);
             Assert.EndsWith(",1,IPI00000001.1,TRUE,FALSE,TRUE,FALSE", lines[2]);
             Assert.StartsWith("0,O33333,PLEK,TEEFGHR,", lines[3]);
+            AssertColumns(18, output + "/O33333(Human)_vs_Mouse_batch.csv");
             Assert.True(File.Exists(output + "/P11111(Human)_vs_Mouse_batch.csv"));
         }
 
