@@ -270,10 +270,10 @@ namespace PeptideManager_v2
 
                 // The seventh field is held back and appended in brackets after the eighth. For
                 // example, fields "x" and "2.1" produce the suffix "_ver._2.1_(x)".
-                string versDB_tot = "_(" + line.Substring(0, (line.IndexOf("|"))) + ")";
+                string dateDB_suffix = "_(" + line.Substring(0, (line.IndexOf("|"))) + ")";
                 line = line.Remove(0, line.IndexOf("|") + 2);
                 tmp_DB_line = tmp_DB_line + "_ver._" + line.Substring(0, (line.IndexOf("|")));
-                tmp_DB_line = tmp_DB_line + versDB_tot;
+                tmp_DB_line = tmp_DB_line + dateDB_suffix;
                 comboChoiceDB.Items.Add(tmp_DB_line);
                 line = DBpathReader.ReadLine();
             }

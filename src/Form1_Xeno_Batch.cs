@@ -30,11 +30,11 @@ namespace PeptideManager_v2
 
             if (txt_Search_ProtName.Text != null && txt_Search_ProtName.Text != "" && combo_Search_SelectDB.SelectedIndex >= 0)
             {
-                string newName = txt_Search_ProtName.Text.ToString().ToUpper();
+                string protName = txt_Search_ProtName.Text.ToString().ToUpper();
                 // Filters are refilled before the search so they match the new result. Applying
                 // filters stays disabled until the user changes one.
                 Fill_combo_Filters_Search(ref searchFilters);
-                db_Infos.Search_Prot_by_Prot_Name(newName, ref dataGrid_Search, ref lbl_Result_Information);
+                db_Infos.Search_Prot_by_Prot_Name(protName, ref dataGrid_Search, ref lbl_Result_Information);
                 btn_Search_Filter_UseDefault.Enabled = false;
                 btn_Search_Filter_SaveDefault.Enabled = false;
                 btn_Search_Filter_Reset.Enabled = true;
@@ -268,14 +268,14 @@ namespace PeptideManager_v2
 
                 //Create list number of Missed Cleavage list
                 List<int> numMissClv = new List<int>();
-                bool toAdd = false;
+                bool alreadyListed = false;
                 //Create list of seq and num of hits
                 List<SeqAccHits> hitsList = new List<SeqAccHits>();
 
                 // This loop keeps two things. hitsList gets one entry per row, in row order, so
                 // that hitsList[i] matches row i in the report loop below; reordering either side
                 // misaligns the hit counts. numMissClv collects each distinct value of column 4
-                // once, using toAdd as a "seen already" flag.
+                // once, using alreadyListed as a "seen already" flag.
                 for (int i = 0; i < sqDataSet.Tables["Ref_Proteome"].Rows.Count; i++)
                 {
                     hitsList.Add(new SeqAccHits(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[2].ToString(), 0, null));
@@ -283,17 +283,17 @@ namespace PeptideManager_v2
                     {
                         if (int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString()) == indx)
                         {
-                            toAdd = true;
+                            alreadyListed = true;
                             break;
                         }
                     }
-                    if (toAdd == false)
+                    if (alreadyListed == false)
                     {
                         numMissClv.Add(int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString()));
                     }
                     // Reset for the next row; without this, one match would suppress every later
                     // new value.
-                    toAdd = false;
+                    alreadyListed = false;
                 }
 
                 // Sorted so that element 0 is the lowest value and the last element the highest.
@@ -336,10 +336,10 @@ namespace PeptideManager_v2
                     // indices (c to c+10), loading and checking one window at a time. Example:
                     // lo=3, hi=40 gives windows 3-13, 14-24 and 25-35 in the loop, because c=36
                     // fails 36 < 30. The final block then covers 36-40.
-                    int count_lo = numMissClv[0];
-                    int count_hi = numMissClv[numMissClv.Count - 1];
-                    int c = count_lo;
-                    while (c < (count_hi - 10))
+                    int lowIndex = numMissClv[0];
+                    int highIndex = numMissClv[numMissClv.Count - 1];
+                    int c = lowIndex;
+                    while (c < (highIndex - 10))
                     {
                         refDb.Populate_from_DBD_low_high(db_Infos.xeno_background_Proteome_folder, c, c + 10);
                         db_Infos.Check_unicity(ref hitsList, ref refDb, c, c + 10);
@@ -353,10 +353,10 @@ namespace PeptideManager_v2
                     }
                     // Covers what the loop left over. If lo and hi are close, for example lo=2 and
                     // hi=8, the loop never runs and this single block covers 2-8.
-                    if (c <= count_hi)
+                    if (c <= highIndex)
                     {
-                        refDb.Populate_from_DBD_low_high(db_Infos.xeno_background_Proteome_folder, c, count_hi);
-                        db_Infos.Check_unicity(ref hitsList, ref refDb, c, count_hi);
+                        refDb.Populate_from_DBD_low_high(db_Infos.xeno_background_Proteome_folder, c, highIndex);
+                        db_Infos.Check_unicity(ref hitsList, ref refDb, c, highIndex);
                         refDb.Dispose();
                         GC.Collect();
                     }
@@ -530,7 +530,7 @@ namespace PeptideManager_v2
 
                 //Create list number of Missed Cleavage list
                 List<int> numMissClv = new List<int>();
-                bool toAdd = false;
+                bool alreadyListed = false;
                 //Create list of seq and num of hits
                 List<SeqAccHits> hitsList = new List<SeqAccHits>();
 
@@ -543,15 +543,15 @@ namespace PeptideManager_v2
                     {
                         if (int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString()) == indx)
                         {
-                            toAdd = true;
+                            alreadyListed = true;
                             break;
                         }
                     }
-                    if (toAdd == false)
+                    if (alreadyListed == false)
                     {
                         numMissClv.Add(int.Parse(sqDataSet.Tables["Ref_Proteome"].Rows[i].ItemArray[4].ToString()));
                     }
-                    toAdd = false;
+                    alreadyListed = false;
                 }
 
                 numMissClv.Sort();

@@ -369,15 +369,15 @@ namespace PeptideManager_v2
                     ProtTemp.Name = m_line.TrimStart(Space_TAB).TrimEnd(Space_TAB);
 
                     m_line = Fasta_IPI_file.ReadLine();
-                    string strtest = "";
+                    string tmpseq = "";
                     // Sequence lines are joined until the next '>' line or end of file. The next
                     // header stays in m_line, so the outer loop examines it without another read.
                     while (m_line != null && m_line.Substring(0,1) != ">")
                     {
-                        strtest += m_line;
+                        tmpseq += m_line;
                         m_line = Fasta_IPI_file.ReadLine();
                     }
-                    ProtTemp.Sequence = strtest.Trim(Space_TAB);
+                    ProtTemp.Sequence = tmpseq.Trim(Space_TAB);
                     // Unlike the other format, length and MW are computed from the joined sequence
                     // rather than read from the file.
                     ProtTemp.Length = uint.Parse(ProtTemp.Sequence.Length.ToString());
@@ -674,14 +674,14 @@ namespace PeptideManager_v2
                     ProtTemp.Accession = m_line.Substring(0, m_line.IndexOf('|'));
                     m_line = Fasta_IPI_file.ReadLine();
                     
-                    string strtest = "";
+                    string tmpseq = "";
                     // As in the protein pass, the next header stays in m_line for the outer loop.
                     while (m_line != null && m_line.Substring(0,1) != ">")
                     {
-                        strtest += m_line;
+                        tmpseq += m_line;
                         m_line = Fasta_IPI_file.ReadLine();
                     }
-                    ProtTemp.Sequence = strtest.Trim(Space_TAB);
+                    ProtTemp.Sequence = tmpseq.Trim(Space_TAB);
                     list_Prot.Add(ProtTemp);
                     int_itera++;
 

@@ -213,7 +213,7 @@ namespace PeptideManager_v2
                         line = RS_stream_reader.ReadLine();
                         // Every line from here to "//" must be at least two characters long.
                         line_start = line.Substring(0, 2);
-                        string tmpseq2 = "";
+                        string tmpseq = "";
                         while (line_start != "//")
                         {
                             line = line.TrimStart(TrimChar);
@@ -223,13 +223,13 @@ namespace PeptideManager_v2
                             line = line.Remove(0, line.IndexOf(" ") + 1);
                             line = line.Replace(" ", "");
 
-                            tmpseq2 += line.ToUpper();
+                            tmpseq += line.ToUpper();
                             line = RS_stream_reader.ReadLine();
                             line = line.TrimEnd(TrimChar);
                             line_start = line.Substring(0, 2);
                         }
-                        prot.Sequence = tmpseq2;
-                        int seqlength = tmpseq2.Length;
+                        prot.Sequence = tmpseq;
+                        int seqlength = tmpseq.Length;
                         // A mismatch with the LOCUS length is only written to the console; the
                         // record is still stored.
                         if (seqlength != prot.Length)
@@ -513,7 +513,7 @@ namespace PeptideManager_v2
             List<Modif> list_Mod;
             Modif Mod_to_Add;
             string tmp_comm;
-            string sni_Pept_loc;
+            string order_loc;
             bool b_N;
             bool b_Comm;
 
@@ -673,24 +673,24 @@ namespace PeptideManager_v2
                                     {
                                         // An order(...) list may wrap; lines are joined with a
                                         // space until a ')' appears.
-                                        sni_Pept_loc = tmp;
-                                        while(!sni_Pept_loc.Contains(')'))
+                                        order_loc = tmp;
+                                        while(!order_loc.Contains(')'))
                                         {
                                             line = RS_stream_reader.ReadLine();
-                                            sni_Pept_loc += " " + line;
+                                            order_loc += " " + line;
                                         }
                                         tmp = null;
                                         // "order(" is 6 characters. Example: "order(5,10..12)"
                                         // leaves "5,10..12)", which gives a Modif with Start 5,
                                         // then one with Start 10 and End 12, then ")", which ends
                                         // the loop.
-                                        sni_Pept_loc = sni_Pept_loc.Remove(0, 6);
-                                        while (sni_Pept_loc.IndexOf(')') != 0)
+                                        order_loc = order_loc.Remove(0, 6);
+                                        while (order_loc.IndexOf(')') != 0)
                                         {
                                             Mod_to_Add = new Modif();
-                                            if (sni_Pept_loc.Contains(','))
+                                            if (order_loc.Contains(','))
                                             {
-                                                tmp = sni_Pept_loc.Substring(0, sni_Pept_loc.IndexOf(','));
+                                                tmp = order_loc.Substring(0, order_loc.IndexOf(','));
                                                 if (tmp.Contains('.'))
                                                 {
                                                     start = int.Parse(tmp.Substring(0, tmp.IndexOf('.')));
@@ -708,11 +708,11 @@ namespace PeptideManager_v2
                                                     Mod_to_Add.Start = start.ToString();
                                                     list_Mod.Add(Mod_to_Add);
                                                 }
-                                                sni_Pept_loc = sni_Pept_loc.Remove(0, sni_Pept_loc.IndexOf(',') + 1);
+                                                order_loc = order_loc.Remove(0, order_loc.IndexOf(',') + 1);
                                             }
                                             else
                                             {
-                                                tmp = sni_Pept_loc.Substring(0, sni_Pept_loc.IndexOf(')'));
+                                                tmp = order_loc.Substring(0, order_loc.IndexOf(')'));
                                                 if (tmp.Contains('.'))
                                                 {
                                                     start = int.Parse(tmp.Substring(0, tmp.IndexOf('.')));
@@ -730,7 +730,7 @@ namespace PeptideManager_v2
                                                 }
                                                 // Removes up to, but not including, ')', which
                                                 // leaves ")" so the loop condition ends it.
-                                                sni_Pept_loc = sni_Pept_loc.Remove(0, sni_Pept_loc.IndexOf(')'));
+                                                order_loc = order_loc.Remove(0, order_loc.IndexOf(')'));
                                             }
                                         }
                                     }
