@@ -1258,7 +1258,7 @@ namespace PeptideManager_v2
 			taxo_Interest_DB+"_MZ_di.,"+taxo_Interest_DB+"_Start.,"+
 			taxo_Interest_DB+"_Miscleavage(s),"+
 			taxo_Interest_DB+"_Hit(s),"+taxo_Interest_DB+"_Feat.,"+
-			taxo_Bkgrd_DB+"_Hit(s),"+taxo_Bkgrd_DB+"_Acc.,Pep_Len.,Pep_C,Pep_M,Pep_W"+System.Environment.NewLine;;
+			taxo_Bkgrd_DB+"_Hit(s),"+taxo_Bkgrd_DB+"_Acc.,Pep_Len.,Pep_C,Pep_M,Pep_W"+System.Environment.NewLine;
 
 		for(int i=0; i<dataSet.Tables["Ref_Proteome"].Rows.Count;i++)
 		{

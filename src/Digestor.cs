@@ -172,10 +172,9 @@ namespace PeptideManager_v2
                             word = line.Substring(0, 2);
                         }
                         objProt.Sequence = sequence;
-                        int l2 = sequence.Length;
                         // A length mismatch is only written to the console. The protein is still
                         // kept.
-                        if (l2 != objProt.Length)
+                        if (sequence.Length != objProt.Length)
                         {
                             Console.WriteLine("Difference in protein length !!!!");
                         }
@@ -284,8 +283,7 @@ namespace PeptideManager_v2
                             word = line.Substring(0, 2);
                         }
                         objProt.Sequence = sequence;
-                        int l2 = sequence.Length;
-                        if (l2 != objProt.Length)
+                        if (sequence.Length != objProt.Length)
                         {
                             Console.WriteLine("Difference in protein length !!!!");
                         }

@@ -31,7 +31,7 @@ namespace PeptideManager_v2
         {
             #region boutons filtres SEARCH
 
-            btn_Search_Filter_UseDefault.Enabled = false; ;
+            btn_Search_Filter_UseDefault.Enabled = false;
             btn_Search_Filter_SaveDefault.Enabled = false;
             int pepSizeLowLimit_ = combo_Search_LowLim.SelectedIndex;
             int pepSizeHighLimit_ = combo_Search_HighLim.SelectedIndex;
@@ -69,7 +69,6 @@ namespace PeptideManager_v2
         private void btn_Search_applyFil_Click(object sender, EventArgs e)
         {
             this.btn_Search_applyFil.Enabled = false;
-            string protId = this.txt_Search_ProtID.Text.ToString().ToUpper();
             db_Infos.Search_DisplayResults (ref this.dataset, ref this.searchFilters, ref this.dataGrid_Search, ref this.lbl_Result_Information);
             
         }
@@ -377,7 +376,6 @@ namespace PeptideManager_v2
         {
             string path = null;
             SaveFileDialog savefile = new SaveFileDialog();
-            ;
             // set filters - this can be done in properties as well
             savefile.InitialDirectory = "C:\\";
             savefile.Title = "Choose where to save the csv file";
@@ -908,7 +906,6 @@ namespace PeptideManager_v2
         /// </summary>
         private void btn_Xeno_ApplyFilt_Click(object sender, EventArgs e)
         {
-            string protId = this.txt_Xeno_ProteinID.Text.ToString().ToUpper();
 
              //on applique les filtres et on affiche le nouveau résultat
             db_Infos.Display_Xeno_PeptideList(ref dataset, ref dataGrid_Xeno, ref searchFilters, ref lbl_Result_Information);

@@ -190,7 +190,6 @@ namespace PeptideManager_v2
                     searchFilters.pepSizeLowLimit = 8;
                     break;
             }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
         private void combo_Search_HighLim_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -235,7 +234,6 @@ namespace PeptideManager_v2
                     searchFilters.pepSizeHighLimit = 25;
                     break;
             }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
         private void combo_Search_Hits_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -274,7 +272,6 @@ namespace PeptideManager_v2
                     searchFilters.hitLimit = 5;
                     break;
             }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
         private void combo_Search_MissC_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -303,7 +300,6 @@ namespace PeptideManager_v2
                     searchFilters.missC_Limit = 2;
                     break;
             }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
 
         private void chk_Search_NoC_CheckedChanged(object sender, EventArgs e)
@@ -318,7 +314,6 @@ namespace PeptideManager_v2
             // applied.
             if (chk_Search_NoC.Checked) { searchFilters.no_Cysteine = true; }
             else { searchFilters.no_Cysteine = false; }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
         private void chk_Search_NoW_CheckedChanged(object sender, EventArgs e)
         {
@@ -330,7 +325,6 @@ namespace PeptideManager_v2
             btn_Search_applyFil.Enabled = true;
             if (chk_Search_NoW.Checked) { searchFilters.no_Tryptophan = true; }
             else { searchFilters.no_Tryptophan = false; }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
         private void chk_Search_NoM_CheckedChanged(object sender, EventArgs e)
         {
@@ -342,7 +336,6 @@ namespace PeptideManager_v2
             btn_Search_applyFil.Enabled = true;
             if (chk_Search_NoM.Checked) { searchFilters.no_Methionine = true; }
             else { searchFilters.no_Methionine = false; }
-            string key = txt_Search_ProtID.Text.ToString().ToUpper();
         }
 
         #endregion

@@ -83,7 +83,6 @@ namespace PeptideManager_v2
             // including a different letter case, produces nothing. A null Sequence throws
             // NullReferenceException at Seq.Length.
             string Seq = Sequence;
-            string AC = Accession;
 
             string s = "";
             int sl = 0;
@@ -295,7 +294,6 @@ namespace PeptideManager_v2
         public void Populate_Digest_Seq_1_MissC(ref Digest_Seq dig, ref DB_information dbInfo)
         {
             string Seq = Sequence;
-            string AC = Accession;
 
             string s = "";
             int sl = 0;
@@ -610,7 +608,6 @@ namespace PeptideManager_v2
         public void Populate_Digest_Seq_2_MissC(ref Digest_Seq dig, ref DB_information dbInfo)
         {
             string Seq = Sequence;
-            string AC = Accession;
 
             string s = "";
             int sl = 0;
@@ -1869,7 +1866,7 @@ namespace PeptideManager_v2
             // exceeds uint range, and the method ends in OverflowException. Example for "G":
             // 62.024203373 + 0 + 13.007825032 + 1.007825032 = 76.039853437, stored as 76. For "GG"
             // the total is 133.061317158, stored as 133.
-            double MW = 62.024203373 + (Length - 1) * 43.005813657 + (Length) * 13.007825032; ;
+            double MW = 62.024203373 + (Length - 1) * 43.005813657 + (Length) * 13.007825032;
 
             for (int i = 0; i < Length; i++)
             {

@@ -42,7 +42,6 @@ namespace PeptideManager_v2
             int refseq_count = 0;
             bool triggerDB = false;
 
-            StringBuilder prot_features = new StringBuilder(80);
 
             // All inserts run inside a transaction, which is renewed every 5000 proteins below.
             DB_SQLtrans = DB_conn.BeginTransaction();
@@ -354,7 +353,6 @@ namespace PeptideManager_v2
             int refseq_count = 0;
             bool triggerDB = false;
 
-            StringBuilder prot_features = new StringBuilder(80);
             DB_SQLtrans = DB_conn.BeginTransaction();
             DB_cmd.Connection = DB_conn;
             DB_cmd.Transaction = DB_SQLtrans;
@@ -509,7 +507,6 @@ namespace PeptideManager_v2
             string comment;
             int start, end;
             Modif Mod;
-            StringBuilder prot_features = new StringBuilder(80);
             List<Modif> list_Mod;
             Modif Mod_to_Add;
             string tmp_comm;
